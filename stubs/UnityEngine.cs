@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine: what the scripts in src/ call and the host in example/
-// needs. No rendering, no sound device, no bouncing.
+// A plain stand-in for the Unity engine: only what src/ and the host in example/ call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,30 +9,30 @@ namespace UnityEngine {
 	public class Object {
 		public static void Destroy(GameObject obj) { GameObject.scene.Remove(obj); }
 
-		// A live copy of the prefab: its tag and each component with its field values.
+		// A live copy: the tag and each component with its field values.
 		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) {
 			var copy = new GameObject(original.tag);
 			copy.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
 			copy.components.ForEach(c => c.gameObject = copy);
-			copy.transform = copy.GetComponent<Transform>();
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
 		}
 
-		public static T FindObjectOfType<T>() => GameObject.scene.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+		public static T FindObjectOfType<T>() => Live<T>().FirstOrDefault();
+		internal static List<T> Live<T>() => GameObject.scene.SelectMany(g => g.components.OfType<T>()).ToList();
 	}
 
 	public class GameObject : Object {
 		internal static List<GameObject> scene = new();
 		internal List<Component> components = new();
 		public string tag;
-		public Transform transform;
+		public Transform transform => GetComponent<Transform>();
 
 		// A prefab stays out of the scene, so only its copies play.
 		public GameObject(string tag = "Untagged", bool prefab = false) {
 			this.tag = tag;
-			transform = AddComponent<Transform>();
+			AddComponent<Transform>();
 			if (!prefab) scene.Add(this);
 		}
 
@@ -58,24 +57,23 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		internal bool started;
-		internal static List<(MonoBehaviour owner, IEnumerator routine)> routines = new();
+		internal static List<IEnumerator> routines = new();
 
 		public void StartCoroutine(IEnumerator routine) {
-			if (routine.MoveNext()) routines.Add((this, routine));
+			if (routine.MoveNext()) routines.Add(routine);
 		}
 
-		// Messages go by name to the script's own methods, private ones too.
+		// Messages go by name to the script's private methods.
 		internal void Call(string message, params object[] args) {
-			GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, args);
+			GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, args);
 		}
 	}
 
 	public class Transform : Component {
 		Vector3 local;
 		public Transform parent;
-		public Quaternion rotation = new Quaternion(0, 1);
+		public Quaternion rotation = new(0, 1);
 
-		// A child follows its parent.
 		public Vector3 position {
 			get { return parent == null ? local : parent.position + local; }
 			set { local = parent == null ? value : value - parent.position; }
@@ -87,19 +85,20 @@ namespace UnityEngine {
 	public record struct Vector2(float x, float y);
 
 	public record struct Vector3(float x, float y, float z) {
-		public static readonly Vector3 zero = new Vector3(0, 0, 0), right = new Vector3(1, 0, 0);
+		public static readonly Vector3 zero = new(0, 0, 0), right = new(1, 0, 0);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 		public Vector3 normalized => magnitude > 0 ? this * (1 / magnitude) : zero;
-		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
-		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+		public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+		public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
+		public override string ToString() => $"({x}, {y}, {z})";
 	}
 
 	// A turn about the z axis only, as the scripts keep z at 0.
 	public record struct Quaternion(float z, float w) {
 		double angle => 2 * Math.Atan2(z, w);
-		static Quaternion Turn(double angle) => new Quaternion((float)Math.Sin(angle / 2), (float)Math.Cos(angle / 2));
+		static Quaternion Turn(double angle) => new((float)Math.Sin(angle / 2), (float)Math.Cos(angle / 2));
 
 		public static Quaternion FromToRotation(Vector3 from, Vector3 to) => Turn(Math.Atan2(to.y, to.x) - Math.Atan2(from.y, from.x));
 
@@ -107,8 +106,8 @@ namespace UnityEngine {
 	}
 
 	public record struct Color(float r, float g, float b, float a) {
-		public static readonly Color magenta = new Color(1, 0, 1, 1), yellow = new Color(1, 0.92f, 0.016f, 1),
-			blue = new Color(0, 0, 1, 1), green = new Color(0, 1, 0, 1);
+		public static readonly Color magenta = new(1, 0, 1, 1), yellow = new(1, 0.92f, 0.016f, 1),
+			blue = new(0, 0, 1, 1), green = new(0, 1, 0, 1);
 	}
 
 	public static class Time {
@@ -135,29 +134,26 @@ namespace UnityEngine {
 			levels[name]();
 		}
 
-		static List<T> Live<T>() => GameObject.scene.SelectMany(g => g.components.OfType<T>()).ToList();
-
-		// One frame.
 		public static void Step() {
 			Time.time += Time.deltaTime;
-			var scripts = Live<MonoBehaviour>();
+			var scripts = Object.Live<MonoBehaviour>();
 			var fresh = scripts.Where(b => !b.started).ToList();
 			fresh.ForEach(b => b.Call("Awake"));
 			fresh.ForEach(b => { b.started = true; b.Call("Start"); });
 			scripts.ForEach(b => b.Call("Update"));
 			foreach (var r in MonoBehaviour.routines.ToList())
-				if (!GameObject.scene.Contains(r.owner.gameObject) || !(r.routine.Current is WaitForSeconds w && w.until > Time.time) && !r.routine.MoveNext())
+				if (!(r.Current is WaitForSeconds w && w.until > Time.time) && !r.MoveNext())
 					MonoBehaviour.routines.Remove(r);
-			foreach (var body in Live<Rigidbody2D>())
+			foreach (var body in Object.Live<Rigidbody2D>())
 				body.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * Time.deltaTime;
-			var colliders = Live<CircleCollider2D>();
+			var colliders = Object.Live<CircleCollider2D>();
 			var before = touching;
 			touching = new();
 			foreach (var a in colliders)
 				foreach (var b in colliders)
-					if (a.gameObject != b.gameObject && (a.gameObject.rigidbody2D ?? b.gameObject.rigidbody2D) != null
-						&& (a.transform.position - b.transform.position).magnitude < a.radius + b.radius && touching.Add((a, b)) && !before.Contains((a, b)))
-						foreach (var script in a.gameObject.components.OfType<MonoBehaviour>().ToList())
+					if (a.gameObject != b.gameObject && (a.transform.position - b.transform.position).magnitude < a.radius + b.radius
+						&& touching.Add((a, b)) && !before.Contains((a, b)))
+						foreach (var script in a.gameObject.components.OfType<MonoBehaviour>())
 							if (a.isTrigger || b.isTrigger) script.Call("OnTriggerEnter2D", b);
 							else script.Call("OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
 		}
@@ -171,7 +167,7 @@ namespace UnityEngine {
 	// Mass 1, no gravity, no drag.
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
-		public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * Time.deltaTime, velocity.y + force.y * Time.deltaTime);
+		public void AddForce(Vector2 force) => velocity = new(velocity.x + force.x * Time.deltaTime, velocity.y + force.y * Time.deltaTime);
 	}
 
 	public class Collider2D : Component { public bool isTrigger; }
