@@ -20,8 +20,8 @@ public static class Program {
 			hud.AddComponent<Image>();
 			health.healthText = hud.AddComponent<Text>();
 			var pickup = player.AddComponent<AI_Pickup>();
-			foreach (var sound in typeof(AI_Pickup).GetFields().Where(f => f.FieldType == typeof(AudioSource)))
-				sound.SetValue(pickup, player.AddComponent<AudioSource>());
+			foreach (var field in typeof(AI_Pickup).GetFields().Where(f => f.FieldType == typeof(AudioSource)))
+				field.SetValue(pickup, player.AddComponent<AudioSource>());
 			var area = new GameObject();
 			area.transform.parent = player.transform;
 			var circle = area.AddComponent<CircleCollider2D>();
