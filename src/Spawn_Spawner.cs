@@ -18,16 +18,16 @@ public class Spawn_Spawner : MonoBehaviour {
 		randomnumber = Random.Range(0, 15);
 		if (randomnumber == 0){
 			// Exactly one object spawns, once, at this spawner's position.
-			var thisespn = Instantiate(starObj, transform.position, transform.rotation);
+			Instantiate(starObj, transform.position, transform.rotation);
 		}
 		if (randomnumber >= 1 && randomnumber <= 6){
-			var thispo = Instantiate(posObj, transform.position, transform.rotation);
+			Instantiate(posObj, transform.position, transform.rotation);
 		}
 		if (randomnumber >= 7 && randomnumber <= 12){
-			var thisne = Instantiate(negObj, transform.position, transform.rotation);
+			Instantiate(negObj, transform.position, transform.rotation);
 		}
 		if (randomnumber >= 13 && randomnumber <= 15){
-			var thishat = Instantiate(haterObj, transform.position, transform.rotation);
+			Instantiate(haterObj, transform.position, transform.rotation);
 		}
 		
 	}
