@@ -13,7 +13,7 @@ public class PlayerMovement : MonoBehaviour {
 	void Update () {
 
 		float xAxis = Input.GetAxis ("Horizontal");
-  float yAxis = Input.GetAxis ("Vertical");
+		float yAxis = Input.GetAxis ("Vertical");
 
 		// Axis values run from -1 to 1, so each frame adds a push of at most 25 per axis.
 		gameObject.rigidbody2D.AddForce(new Vector2(xAxis * 25 , yAxis * 25));
